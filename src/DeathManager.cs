@@ -26,8 +26,7 @@ public class DeathManager : MonoBehaviour
             // not just this trigger.
             if(other.IsTouching(collider1) || other.IsTouching(collider2) || other.IsTouching(collider3)){
                 Debug.Log("DEATH!!");
-                int nextScene = SceneManager.GetActiveScene().buildIndex + 1;
-                // Loads build index 3 directly; the computed next index is not used.
+                // Loads build index 3 directly.
                 SceneManager.LoadScene(3);
             }
         }

@@ -32,8 +32,7 @@ public class TimerManager : MonoBehaviour
             Debug.Log(time);
             // Saved before the load so the end scene's score reads this run's time.
             PlayerPrefs.SetFloat("TIME",time);
-            int nextScene = SceneManager.GetActiveScene().buildIndex + 1;
-            // Loads build index 4 directly; the computed next index is not used.
+            // Loads build index 4 directly.
             SceneManager.LoadScene(4);     
         }
     }
